@@ -122,6 +122,7 @@ public class GameMenu : MonoBehaviour
             Building temp = newBuilding.GetComponent<Building>();
             temp.bType = bType;
             temp.title.text = bName;
+            buildEvent.Invoke(bType);
         }
         else
             error.Play();
