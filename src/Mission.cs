@@ -59,6 +59,7 @@ public class Mission : MonoBehaviour
                     {
                         gm.money += reward;
                         complete.Play();
+                        gm.buildEvent.RemoveListener(BuildAdjust);
                         Destroy(gameObject);
                     }
                     break;
